@@ -1,0 +1,75 @@
+// The start: plays the engine's part and no more. Each act builds one scene (the NavMesh plane above the
+// animals' water height, a Player-tagged object and the characters), sets serialized fields as a scene
+// file would, runs frames, moves the player as a user would, and prints what happens.
+using System;
+using UnityEngine;
+using UnityEngine.AI;
+using Core.Character.AI;
+
+public static class Program
+{
+    public const float FrameTime = 0.02f;
+
+    public static void Main()
+    {
+        UnityEngine.Random.InitState(1);
+        Trader();
+    }
+
+    // A new scene: the plane at 13, above the water height of 12.25, and the player at the given point.
+    public static GameObject NewScene(float playerX, float playerZ)
+    {
+        EngineLoop.Clear();
+        NavMesh.height = 13f;
+        var player = new GameObject("Player");
+        player.tag = "Player";
+        player.transform.position = new Vector3(playerX, 13f, playerZ);
+        return player;
+    }
+
+    // Runs frames for the given seconds while the player walks toward a point at walking pace.
+    public static void Walk(GameObject player, float toX, float toZ, float seconds, Action eachFrame)
+    {
+        for (var t = 0f; t < seconds; t += FrameTime)
+        {
+            var to = new Vector3(toX, 13f, toZ) - player.transform.position;
+            player.transform.position = player.transform.position + to.normalized * Mathf.Clamp(to.magnitude, 0f, 1.5f * FrameTime);
+            EngineLoop.Frame(FrameTime);
+            eachFrame();
+        }
+    }
+
+    // Job 1: the trader waves once as the player comes near, looks at the player, and dances again when the
+    // player leaves.
+    private static void Trader()
+    {
+        Console.WriteLine("== Trader");
+        var player = NewScene(0f, 20f);
+        var trader = new GameObject("Trader");
+        trader.transform.position = new Vector3(0f, 13f, 0f);
+        var anim = trader.AddComponent<Animator>();
+        anim.SetBool("HipHop", true);
+        trader.AddComponent<TraderAI>();
+
+        var lastPrint = 0f;
+        var hipHop = true;
+        Action report = () =>
+        {
+            var distance = Vector3.Distance(player.transform.position, trader.transform.position);
+            if(anim.GetBool("Wave"))
+                Console.WriteLine("{0,5:F2}s distance {1,5:F2}: Wave", Time.time, distance);
+            if(anim.GetBool("HipHop") != hipHop)
+            {
+                hipHop = anim.GetBool("HipHop");
+                Console.WriteLine("{0,5:F2}s distance {1,5:F2}: HipHop {2}", Time.time, distance, hipHop);
+            }
+            if(Time.time - lastPrint >= 2f)
+            {
+                lastPrint = Time.time;
+                Console.WriteLine("{0,5:F2}s distance {1,5:F2}: look-at weight {2:F2}", Time.time, distance, anim.GetLookAtWeight());
+            }
+        };
+        Walk(player, 0f, 3f, 14f, report);
+        Walk(player, 0f, 20f, 14f, report);
+    }
+}
