@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Core.Character.AI;
 
-public static class Program
+public static partial class Program
 {
     public const float FrameTime = 0.02f;
 
@@ -14,6 +14,7 @@ public static class Program
     {
         UnityEngine.Random.InitState(1);
         Trader();
+        HostileAnimal();
     }
 
     // A new scene: the plane at 13, above the water height of 12.25, and the player at the given point.
@@ -31,12 +32,32 @@ public static class Program
     public static void Walk(GameObject player, float toX, float toZ, float seconds, Action eachFrame)
     {
         for (var t = 0f; t < seconds; t += FrameTime)
+            Step(player, new Vector3(toX, 13f, toZ), eachFrame);
+    }
+
+    // Runs one frame in which the player takes a step toward a point at walking pace.
+    public static void Step(GameObject player, Vector3 to, Action eachFrame)
+    {
+        var way = to - player.transform.position;
+        player.transform.position = player.transform.position + way.normalized * Mathf.Clamp(way.magnitude, 0f, 1.5f * FrameTime);
+        EngineLoop.Frame(FrameTime);
+        eachFrame();
+    }
+
+    // Prints, with the time, the flags whenever they change and the values every two seconds.
+    public static Action Reporter(Func<string> flags, Func<string> values)
+    {
+        string lastFlags = null;
+        var lastPrint = -2f;
+        return () =>
         {
-            var to = new Vector3(toX, 13f, toZ) - player.transform.position;
-            player.transform.position = player.transform.position + to.normalized * Mathf.Clamp(to.magnitude, 0f, 1.5f * FrameTime);
-            EngineLoop.Frame(FrameTime);
-            eachFrame();
-        }
+            var now = flags();
+            if(now == lastFlags && Time.time - lastPrint < 2f)
+                return;
+            lastFlags = now;
+            lastPrint = Time.time;
+            Console.WriteLine("{0,6:F2}s {1}, {2}", Time.time, now, values());
+        };
     }
 
     // Job 1: the trader waves once as the player comes near, looks at the player, and dances again when the

@@ -17,6 +17,7 @@ namespace Tests
         public static GameObject New(Vector3 playerPosition)
         {
             EngineLoop.Clear();
+            Random.InitState(1);
             NavMesh.height = 13f;
             var player = new GameObject("Player");
             player.tag = "Player";

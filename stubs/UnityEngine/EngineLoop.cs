@@ -95,17 +95,23 @@ namespace UnityEngine
             }
         }
 
-        // Sets a field, private or in a base class, by name, as a scene file sets a serialized field.
-        public static void SetSerializedField(object target, string fieldName, object value)
+        // Sets a field, private or in a base class, by its path of names ("_deadState._collider"), as a scene
+        // file sets a serialized field.
+        public static void SetSerializedField(object target, string fieldPath, object value)
+        {
+            var names = fieldPath.Split('.');
+            for (var i = 0; i < names.Length - 1; i++)
+                target = FindField(target, names[i]).GetValue(target);
+            FindField(target, names[names.Length - 1]).SetValue(target, value);
+        }
+
+        private static FieldInfo FindField(object target, string fieldName)
         {
             for (var type = target.GetType(); type != null; type = type.BaseType)
             {
                 var field = type.GetField(fieldName, AnyInstance);
                 if(field != null)
-                {
-                    field.SetValue(target, value);
-                    return;
-                }
+                    return field;
             }
             throw new MissingFieldException(target.GetType().Name, fieldName);
         }
