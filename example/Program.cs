@@ -15,6 +15,7 @@ public static partial class Program
         UnityEngine.Random.InitState(1);
         Trader();
         HostileAnimal();
+        Humanoid();
     }
 
     // A new scene: the plane at 13, above the water height of 12.25, and the player at the given point.

@@ -64,6 +64,8 @@ namespace Core.Character.AI
             }
 
             _navMeshAgent.SetDestination(_navPoint);
+            // Idle's Exit left the agent stopped, so it is released here.
+            _navMeshAgent.isStopped = false;
             _entity.GetAnim().SetFloat(AnimatorHashes.MoveSpeed, _moveSpeed);
             _navMeshAgent.speed = _moveSpeed;
             _entity.GetMoveStyleManager().SetMoveStyle(_moveStyle);
