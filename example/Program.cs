@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Core.Character.AI;
 
-public static class Program
+public static partial class Program
 {
     public const float FrameTime = 0.02f;
 
@@ -14,6 +14,7 @@ public static class Program
     {
         UnityEngine.Random.InitState(1);
         Trader();
+        SharedData();
     }
 
     // A new scene: the plane at 13, above the water height of 12.25, and the player at the given point.

@@ -93,7 +93,7 @@ namespace MessagePack.Formatters.Networking
     /// <summary>
     /// Command codes travel as one byte, so client and server must agree on every member's number.
     /// </summary>
-    public sealed class CommandsCodesFormatter : global::MessagePack.IMessagePackFormatter<global::Networking.CommandsCodes>
+    public sealed class CommandsCodesFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Networking.CommandsCodes>
     {
         public CommandsCodesFormatter()
         {
@@ -112,7 +112,7 @@ namespace MessagePack.Formatters.Networking
     /// <summary>
     /// ResponseStatus travels as one byte, and unknown numbers read back unchecked.
     /// </summary>
-    public sealed class ResponseStatusFormatter : global::MessagePack.IMessagePackFormatter<global::Networking.ResponseStatus>
+    public sealed class ResponseStatusFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::Networking.ResponseStatus>
     {
         public ResponseStatusFormatter()
         {
@@ -135,7 +135,7 @@ namespace MessagePack.Formatters.SharedLogic
     /// Stores CryptoData as the positional array [Data, Order, Hash]. Position, not name,
     /// identifies each field, so reordering the writes breaks data already saved.
     /// </summary>
-    public sealed class CryptoDataFormatter : global::MessagePack.IMessagePackFormatter<global::SharedLogic.CryptoData>
+    public sealed class CryptoDataFormatter : global::MessagePack.Formatters.IMessagePackFormatter<global::SharedLogic.CryptoData>
     {
         public CryptoDataFormatter()
         {
