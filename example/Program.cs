@@ -16,6 +16,7 @@ public static partial class Program
         Trader();
         HostileAnimal();
         Humanoid();
+        SharedData();
     }
 
     // A new scene: the plane at 13, above the water height of 12.25, and the player at the given point.
