@@ -16,17 +16,28 @@ public static partial class Program
         Trader();
         HostileAnimal();
         Humanoid();
+        TutorialEnemy();
         SharedData();
     }
 
     // A new scene: the plane at 13, above the water height of 12.25, and the player at the given point.
     public static GameObject NewScene(float playerX, float playerZ)
     {
+        EmptyScene();
+        return NewPlayer(playerX, playerZ);
+    }
+
+    public static void EmptyScene()
+    {
         EngineLoop.Clear();
         NavMesh.height = 13f;
+    }
+
+    public static GameObject NewPlayer(float x, float z)
+    {
         var player = new GameObject("Player");
         player.tag = "Player";
-        player.transform.position = new Vector3(playerX, 13f, playerZ);
+        player.transform.position = new Vector3(x, 13f, z);
         return player;
     }
 
