@@ -15,6 +15,7 @@ public static partial class Program
         UnityEngine.Random.InitState(1);
         Trader();
         HostileAnimal();
+        TimidAnimal();
         Humanoid();
         TutorialEnemy();
         SharedData();
