@@ -86,24 +86,9 @@ public static partial class Program
         anim.SetBool("HipHop", true);
         trader.AddComponent<TraderAI>();
 
-        var lastPrint = 0f;
-        var hipHop = true;
-        Action report = () =>
-        {
-            var distance = Vector3.Distance(player.transform.position, trader.transform.position);
-            if(anim.GetBool("Wave"))
-                Console.WriteLine("{0,5:F2}s distance {1,5:F2}: Wave", Time.time, distance);
-            if(anim.GetBool("HipHop") != hipHop)
-            {
-                hipHop = anim.GetBool("HipHop");
-                Console.WriteLine("{0,5:F2}s distance {1,5:F2}: HipHop {2}", Time.time, distance, hipHop);
-            }
-            if(Time.time - lastPrint >= 2f)
-            {
-                lastPrint = Time.time;
-                Console.WriteLine("{0,5:F2}s distance {1,5:F2}: look-at weight {2:F2}", Time.time, distance, anim.GetLookAtWeight());
-            }
-        };
+        var report = Reporter(
+            () => string.Format("Wave {0}, HipHop {1}", anim.GetBool("Wave"), anim.GetBool("HipHop")),
+            () => string.Format("look-at weight {0:F2}, distance {1:F2}", anim.GetLookAtWeight(), Vector3.Distance(player.transform.position, trader.transform.position)));
         Walk(player, 0f, 3f, 14f, report);
         Walk(player, 0f, 20f, 14f, report);
     }

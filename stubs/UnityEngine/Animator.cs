@@ -14,7 +14,6 @@ namespace UnityEngine
 
         public static int StringToHash(string name) { return name.GetHashCode(); }
 
-        public void SetFloat(string name, float value) { SetFloat(StringToHash(name), value); }
         public void SetFloat(int id, float value) { _floats[id] = value; }
 
         // Eases the value toward the target, reaching it in about dampTime.
@@ -24,7 +23,6 @@ namespace UnityEngine
             SetFloat(id, dampTime <= 0f ? value : current + (value - current) * Mathf.Clamp01(deltaTime / dampTime));
         }
 
-        public float GetFloat(string name) { return GetFloat(StringToHash(name)); }
         public float GetFloat(int id) { float value; return _floats.TryGetValue(id, out value) ? value : 0f; }
 
         public void SetBool(string name, bool value) { SetBool(StringToHash(name), value); }

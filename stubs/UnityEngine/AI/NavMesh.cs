@@ -5,14 +5,12 @@ namespace UnityEngine.AI
     public enum NavMeshPathStatus
     {
         PathComplete,
-        PathPartial,
         PathInvalid
     }
 
     public struct NavMeshHit
     {
         public Vector3 position;
-        public bool hit;
     }
 
     public class NavMeshPath
@@ -31,8 +29,7 @@ namespace UnityEngine.AI
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
             hit = new NavMeshHit { position = new Vector3(sourcePosition.x, height, sourcePosition.z) };
-            hit.hit = System.Math.Abs(sourcePosition.y - height) <= maxDistance;
-            return hit.hit;
+            return System.Math.Abs(sourcePosition.y - height) <= maxDistance;
         }
 
         // A path between two points on the plane is complete.
