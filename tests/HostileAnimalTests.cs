@@ -24,21 +24,7 @@ namespace Tests
         {
             Collider collider;
             var input = NewAnimal(new Vector3(0f, 13f, 40f), out collider);
-            Scene.Run(19.9f);
-            Assert.Equal(new Vector3(0f, 13f, 0f), input.transform.position);
-
-            var moved = false;
-            for (var frame = 0; frame < 300; frame++)
-            {
-                EngineLoop.Frame(Scene.FrameTime);
-                moved |= input.GetNavMeshAgent().velocity.sqrMagnitude > 0f;
-            }
-            Assert.True(moved);
-            var arrived = input.transform.position;
-            Assert.NotEqual(new Vector3(0f, 13f, 0f), arrived);
-            Assert.True(input.GetNavMeshAgent().isStopped);
-            Scene.Run(10f);
-            Assert.Equal(arrived, input.transform.position);
+            Scene.AssertWaitsThenWalksAndStops(input.GetComponent<NavMeshAgent>(), 6f, 10f);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using Core.Character;
 using Core.Character.AI;
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 namespace Tests
@@ -21,22 +22,8 @@ namespace Tests
         public void IdlesThenWalksToAPointAndIdlesAgainOnArrival()
         {
             var input = NewHumanoid(new Vector3(0f, 13f, -60f), false);
-            Scene.Run(19.9f);
-            Assert.Equal(new Vector3(0f, 13f, 0f), input.transform.position);
-
-            var moved = false;
-            for (var frame = 0; frame < 600; frame++)
-            {
-                EngineLoop.Frame(Scene.FrameTime);
-                moved |= input.GetNavMeshAgent().velocity.sqrMagnitude > 0f;
-            }
-            Assert.True(moved);
-            var arrived = input.transform.position;
-            Assert.NotEqual(new Vector3(0f, 13f, 0f), arrived);
-            Assert.True(input.GetNavMeshAgent().isStopped);
+            Scene.AssertWaitsThenWalksAndStops(input.GetComponent<NavMeshAgent>(), 12f, 5f);
             Assert.Equal(0f, input.GetAnim().GetFloat(AnimatorHashes.Vert));
-            Scene.Run(5f);
-            Assert.Equal(arrived, input.transform.position);
         }
 
         [Theory]
