@@ -62,5 +62,21 @@ namespace Tests
             Assert.True(anim.GetBool("IsDeath"));
             Assert.False(input.GetAgressive());
         }
+
+        [Fact]
+        public void WhileStoppedItTurnsTheShortWayAcrossNorth()
+        {
+            Collider collider;
+            var input = NewAnimal(new Vector3(0f, 13f, 8f), out collider);
+            EngineLoop.Frame(Scene.FrameTime);
+            EngineLoop.Frame(Scene.FrameTime);
+            input.transform.eulerAngles = new Vector3(0f, 350f, 0f);
+            input.GetTargetTransform().position = input.transform.position + new Vector3(0.43f, 0f, 2.46f);
+            input.GetNavMeshAgent().angularSpeed = 10f;
+            EngineLoop.Frame(Scene.FrameTime);
+
+            Assert.True(input.GetNavMeshAgent().isStopped);
+            Assert.InRange(input.transform.eulerAngles.y, 350f, 355f);
+        }
     }
 }

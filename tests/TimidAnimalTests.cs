@@ -79,5 +79,20 @@ namespace Tests
             Assert.False(input.GetNavMeshAgent().enabled);
             Assert.True(input.GetAnimator().GetBool("IsDeath"));
         }
+
+        [Fact]
+        public void KilledBeforeTheTutorialIsCompletedItDiesAndStaysDead()
+        {
+            var input = NewAnimal(new Vector3(0f, 13f, 40f), false);
+            Scene.Run(1f);
+            input.SetDeadState();
+            Assert.False(input.GetNavMeshAgent().enabled);
+            Assert.True(input.GetAnimator().GetBool("IsDeath"));
+
+            UnitySharedLogic.Instance.SharedLogic.Get<TutorialModule>().CompleteTutorial();
+            Scene.Run(25f);
+            Assert.False(input.GetNavMeshAgent().enabled);
+            Assert.Equal(new Vector3(0f, 13f, 0f), input.transform.position);
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace UnityEngine
 
         private static readonly List<GameObject> _objects = new List<GameObject>();
         private static readonly HashSet<Component> _started = new HashSet<Component>();
-        private static readonly List<IEnumerator> _coroutines = new List<IEnumerator>();
+        private static readonly List<KeyValuePair<Component, IEnumerator>> _coroutines = new List<KeyValuePair<Component, IEnumerator>>();
 
         internal static void Register(GameObject gameObject)
         {
@@ -25,6 +25,12 @@ namespace UnityEngine
         internal static GameObject FindWithTag(string tag)
         {
             return _objects.Find(o => o.tag == tag);
+        }
+
+        // Ends every coroutine that the behaviour runs.
+        internal static void StopCoroutines(Component owner)
+        {
+            _coroutines.RemoveAll(c => c.Key == owner);
         }
 
         // Empties the scene and restarts the clock, for a new scene.
@@ -59,7 +65,7 @@ namespace UnityEngine
                 {
                     var coroutine = Invoke(behaviour, "Start") as IEnumerator;
                     if(coroutine != null && coroutine.MoveNext())
-                        _coroutines.Add(coroutine);
+                        _coroutines.Add(new KeyValuePair<Component, IEnumerator>(behaviour, coroutine));
                 }
             }
 
@@ -71,7 +77,7 @@ namespace UnityEngine
 
             foreach (var coroutine in coroutines)
             {
-                if(!coroutine.MoveNext())
+                if(_coroutines.Contains(coroutine) && !coroutine.Value.MoveNext())
                     _coroutines.Remove(coroutine);
             }
 

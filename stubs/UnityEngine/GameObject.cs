@@ -115,6 +115,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+        public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
     }
 
     public class Collider : Component

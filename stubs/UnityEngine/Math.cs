@@ -62,6 +62,8 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+        // Eases between two angles in degrees the short way round, across 0/360 where that is shorter.
+        public static float LerpAngle(float a, float b, float t) { return a + (((b - a) % 360f + 540f) % 360f - 180f) * Clamp01(t); }
         public static float Clamp(float value, float min, float max) { return value < min ? min : (value > max ? max : value); }
         public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
         public static float Sqrt(float f) { return (float)System.Math.Sqrt(f); }

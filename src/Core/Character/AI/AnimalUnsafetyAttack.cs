@@ -67,7 +67,7 @@ namespace Core.Character.AI
                 // as they were.
                 var localAngles = _selfTrans.eulerAngles;
                 _selfTrans.LookAt(_navPoint);
-                localAngles.y = Mathf.Lerp(localAngles.y, _selfTrans.eulerAngles.y, Time.deltaTime * _navMeshAgent.angularSpeed);
+                localAngles.y = Mathf.LerpAngle(localAngles.y, _selfTrans.eulerAngles.y, Time.deltaTime * _navMeshAgent.angularSpeed);
                 _selfTrans.eulerAngles = localAngles;
             }
         }

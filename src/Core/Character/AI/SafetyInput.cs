@@ -83,7 +83,7 @@ namespace Core.Character.AI
             } 
             
             // The machine is built only after the tutorial is done. Before that, ChangeState is
-            // ignored and SetDeadState cannot run.
+            // ignored and SetDeadState enters the dead state by itself.
             this.FSM = new FiniteStateMachine<SafetyInput, States>(this);
             this.FSM.RegisterState(_waitState);
             this.FSM.RegisterState(_walkState);
@@ -116,7 +116,15 @@ namespace Core.Character.AI
         
         public void SetDeadState()
         {
-            // Needs the machine to exist; unlike ChangeState, there is no null check.
+            // Before the tutorial is completed there is no machine yet: the wait in Start is stopped, so that
+            // it never builds one, and the dead state is entered directly.
+            if(this.FSM == null)
+            {
+                StopAllCoroutines();
+                _deadState.SetEntity(this);
+                _deadState.Enter();
+                return;
+            }
             this.FSM.ChangeState(_deadState.StateID);
         }
         
