@@ -5,7 +5,7 @@ using Core.Character.AI;
 
 public static partial class Program
 {
-    // Job 2: the hostile animal waits, wanders, turns on the player who comes near, and is ended.
+    // The hostile animal waits, wanders, turns on the player who comes near, and is ended.
     private static void HostileAnimal()
     {
         Console.WriteLine("== Hostile animal");
@@ -32,7 +32,7 @@ public static partial class Program
         Console.WriteLine("SetDeadState: IsDeath {0}, aggressive {1}, collider {2}, agent {3}", anim.GetBool("IsDeath"), input.GetAgressive(), collider.enabled, input.GetNavMeshAgent().enabled);
     }
 
-    // Job 3: the timid animal stands still until the tutorial is completed, then waits and wanders, flees
+    // The timid animal stands still until the tutorial is completed, then waits and wanders, flees
     // from sight, noise or a hit, calms down at a safe distance, and is ended.
     private static void TimidAnimal()
     {

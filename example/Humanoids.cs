@@ -5,7 +5,7 @@ using Core.Character.AI;
 
 public static partial class Program
 {
-    // Job 4: the humanoid idles, wanders after its waiting time, and attacks the player it spots.
+    // The humanoid idles, wanders after its waiting time, and attacks the player it spots.
     private static void Humanoid()
     {
         Console.WriteLine("== Humanoid");
@@ -27,7 +27,7 @@ public static partial class Program
             Step(player, player.transform.position * 2f - humanoid.transform.position, report);
     }
 
-    // Job 5: the tutorial enemy waits for a player, runs to it, and hits it for 8 whenever its attack
+    // The tutorial enemy waits for a player, runs to it, and hits it for 8 whenever its attack
     // animation's event fires.
     private static void TutorialEnemy()
     {

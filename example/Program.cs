@@ -74,7 +74,7 @@ public static partial class Program
         };
     }
 
-    // Job 1: the trader waves once as the player comes near, looks at the player, and dances again when the
+    // The trader waves once as the player comes near, looks at the player, and dances again when the
     // player leaves.
     private static void Trader()
     {

@@ -1,4 +1,4 @@
-// Job 6: the shared data goes out through the generated resolver, with StandardResolver after it, and reads back.
+// The shared data goes out through the generated resolver, with StandardResolver after it, and reads back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
