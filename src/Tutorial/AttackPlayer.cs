@@ -20,7 +20,6 @@ namespace Tutorial
         //------------------------------------------------------------------
         public override void Execute()
         {
-            var selfTrans = _entity.GetSelfTrans();
             // Zero movement keeps the character in place. MoveToPlayer.Exit has already stopped
             // the agent and cleared its path.
             var direction = Vector2.zero;

@@ -29,12 +29,12 @@ namespace Tutorial
             var direction = Vector2.zero;
             
             var playerTrans = _entity.GetPlayerTrans();
-            var navMesh = _entity.GetNavMeshAgent();
-            var localVelocity = selfTrans.InverseTransformDirection(navMesh.velocity);
+            var navMeshAgent = _entity.GetNavMeshAgent();
+            var localVelocity = selfTrans.InverseTransformDirection(navMeshAgent.velocity);
             var lookTarget = playerTrans.position + Vector3.up * 1.5f;
 
             // The destination is refreshed every frame, so the chase follows a moving player.
-            navMesh.SetDestination(playerTrans.position);
+            navMeshAgent.SetDestination(playerTrans.position);
             var sqrDistanceToNavPoint = Vector3.SqrMagnitude(playerTrans.position - selfTrans.position);
             // Compared squared, so 2.5 gives 6.25. There is no return, so the inputs below are
             // still sent this frame.
@@ -54,9 +54,9 @@ namespace Tutorial
         //------------------------------------------------------------------
         public override void Exit()
         {
-            var navMesh = _entity.GetNavMeshAgent();
-            navMesh.isStopped = true;
-            navMesh.ResetPath();
+            var navMeshAgent = _entity.GetNavMeshAgent();
+            navMeshAgent.isStopped = true;
+            navMeshAgent.ResetPath();
         }
     }
 }

@@ -38,11 +38,10 @@ namespace Core.Character.AI
             if(!_navMeshAgent.enabled)
                 return;
                 
-            var target = _playerTrans;
-            if(target == null)
+            if(_playerTrans == null)
                 return;
                 
-            var targetDamageable = target.GetComponent<IDamageable>();
+            var targetDamageable = _playerTrans.GetComponent<IDamageable>();
             if(targetDamageable == null)
                 return;
                 
