@@ -207,9 +207,9 @@ namespace Core.Character.AI
             if(!NavMesh.SamplePosition(currentPos, out selfNavHit, 15f, NavMesh.AllAreas))
                 return false;
             
-            NavMeshPath _navMeshPath = new NavMeshPath();
-            NavMesh.CalculatePath(selfNavHit.position, newNavHit.position, NavMesh.AllAreas, _navMeshPath);
-            if (_navMeshPath.status != NavMeshPathStatus.PathComplete)
+            NavMeshPath navMeshPath = new NavMeshPath();
+            NavMesh.CalculatePath(selfNavHit.position, newNavHit.position, NavMesh.AllAreas, navMeshPath);
+            if (navMeshPath.status != NavMeshPathStatus.PathComplete)
                 return false;
                 
             newRandomPos = newNavHit.position;
@@ -217,7 +217,7 @@ namespace Core.Character.AI
         }
         
         //------------------------------------------------------------------
-        public bool FindEnemy(float minCathRadius, float maxCatchRadius, float FOVAngle)
+        public bool FindEnemy(float minCatchRadius, float maxCatchRadius, float FOVAngle)
         {
             // Fearless animals never detect anything. Inside the minimum radius, facing is
             // ignored. Beyond it, the target must be inside both the maximum radius and the view
@@ -226,7 +226,7 @@ namespace Core.Character.AI
                 return false;
                 
             var distanceSqr = Vector3.SqrMagnitude(_targetTrans.position - _selfTrans.position);
-            var isNear = distanceSqr < minCathRadius * minCathRadius;
+            var isNear = distanceSqr < minCatchRadius * minCatchRadius;
             if(isNear)
                 return true;
             
