@@ -63,11 +63,11 @@ namespace Core.Character.AI
             direction.y = localVelocity.z;
             
             var lookTarget = _entity.GetCharacterMover().GetTargetPos();
-            var _tempForward = _selfTrans.position + _selfTrans.forward * 10f + _lookAtOffset;
+            var forwardPoint = _selfTrans.position + _selfTrans.forward * 10f + _lookAtOffset;
             // Lerp clamps this factor to 1. With an angular speed of 120 and a 0.02 s frame the
             // factor is 2.4, so the look target reaches the forward point in one frame.
             var koef = Time.deltaTime * _navMeshAgent.angularSpeed;
-            lookTarget = Vector3.Lerp(lookTarget, _tempForward, koef);
+            lookTarget = Vector3.Lerp(lookTarget, forwardPoint, koef);
             _entity.GetCharacterMover().SetMoveInputs(direction, lookTarget, true);
             
             if(Time.time - _timer > _waitingTime)

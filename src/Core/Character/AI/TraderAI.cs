@@ -36,8 +36,8 @@ namespace Core.Character.AI
         //------------------------------------------------------------------
         private void OnAnimatorIK(int layerIndex)
         {
-            var distance = Vector3.SqrMagnitude(transform.position - _playerTrans.position);
-            var isNearPlayer = distance < _lookAtDistance * _lookAtDistance;
+            var sqrDistance = Vector3.SqrMagnitude(transform.position - _playerTrans.position);
+            var isNearPlayer = sqrDistance < _lookAtDistance * _lookAtDistance;
             // The weight eases toward 1 or 0. With a sense of 5 and a 0.02 s frame, each call
             // closes 10% of the remaining gap.
             _lookAtWeight = Mathf.Lerp(_lookAtWeight, isNearPlayer ? 1f : 0f, Time.deltaTime * _lookAtSense);
