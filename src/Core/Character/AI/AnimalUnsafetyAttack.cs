@@ -65,10 +65,10 @@ namespace Core.Character.AI
                 // A stopped agent does not turn, so yaw is eased toward the target here. LookAt
                 // supplies the wanted yaw, and only that component is kept, so pitch and roll stay
                 // as they were.
-                var localAngles = _selfTrans.eulerAngles;
+                var angles = _selfTrans.eulerAngles;
                 _selfTrans.LookAt(_navPoint);
-                localAngles.y = Mathf.LerpAngle(localAngles.y, _selfTrans.eulerAngles.y, Time.deltaTime * _navMeshAgent.angularSpeed);
-                _selfTrans.eulerAngles = localAngles;
+                angles.y = Mathf.LerpAngle(angles.y, _selfTrans.eulerAngles.y, Time.deltaTime * _navMeshAgent.angularSpeed);
+                _selfTrans.eulerAngles = angles;
             }
         }
 
